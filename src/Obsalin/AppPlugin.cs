@@ -1,0 +1,39 @@
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Obsalin;
+
+namespace Obsalin
+{
+  public class AppPlugin : IPlugin2
+  {
+    public readonly Account Account;
+    public readonly FrmBienesOnlineComAr FrmPlugin;
+    public readonly FrmTemplate FrmTemplate;
+
+    public AppPlugin(Account account, object frmMenu)
+    {
+      this.Account = account;
+      // frmMenu is bound at run time through dynamic.
+      this.FrmPlugin = new FrmBienesOnlineComAr(account, (dynamic) frmMenu);
+      // FrmTemplate takes FrmPlugin, so the plug-in form must exist first.
+      this.FrmTemplate = new FrmTemplate(account, (dynamic) frmMenu, this.FrmPlugin);
+    }
+
+    public string Name() => this.Account.Code + Module1.SERT("杷", 1166042970) + this.Account.Id;
+
+    public FrmTemplate PluginForm() => this.FrmTemplate;
+
+    /// <summary>
+    /// Nothing is awaited, so Start runs synchronously and returns a completed task.
+    /// </summary>
+    public async Task Start()
+    {
+      this.FrmPlugin.Start();
+    }
+
+    public void Stop() => this.FrmPlugin.Close();
+
+    public void ResetCount() => this.FrmPlugin.ResetCount();
+  }
+}

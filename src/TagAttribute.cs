@@ -1,0 +1,13 @@
+#pragma warning disable 1591
+
+using System;
+
+internal class TagAttribute : System.Attribute
+{
+	/// <summary>
+	/// The guid argument is not stored; only attribute metadata keeps it.
+	/// </summary>
+	public TagAttribute(System.String guid)
+	{
+	}
+}
