@@ -13,7 +13,7 @@ namespace Obsalin
 {
     public partial class FrmBienesOnlineComAr : FrmWithCallBack
     {
-        private async void Start()
+        public async void Start()
         {
             int intIndex = 0;
             Session.LastProcess = StringLiteral.BIEN_ONLINE_COM_AR_LAST_PROCESS;
@@ -304,7 +304,7 @@ namespace Obsalin
                 #region SHOW_MESSAGE
 
                 {
-                    var message = Sunny.UI.BaseConfig<CT>.Current.Completed.Replace("", ToolName);
+                    var message = Sunny.UI.BaseConfig<CT>.Current.Completed.Replace("{0}", ToolName);
                     AddLog(message, StringLiteral.COMPLETED, true);
                     ShowSuccessDialog(message, true);
                 }

@@ -8,7 +8,6 @@ using Obsalin;
 using Obsalin.Services;
 using Obsalin.Shared;
 using Sunny.UI;
-using Z.ExtensionMethods;
 using Timer = System.Timers.Timer;
 
 namespace Obsalin

@@ -1,8 +1,8 @@
-using Serenity;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Obsalin
@@ -155,6 +155,28 @@ namespace Obsalin
             catch (Exception ex)
             { App.Debug("䷍䷻䷪䷘䷷䷲䷪䷻䷬䷎䷶䷱䷰䷻䷗䷰䷷䷪䷷䷿䷲䶤䶾" + ex.Message, "圻圌圌圑圌"); }
             FilterPhoneInitialInfo.Text = e + "놴놺" + CT.Current.PhoneInitial;
+        }
+
+        /// <summary>OK: writes every box back into the session's settings; fails on an interval that is not a whole number.</summary>
+        protected override bool CheckData()
+        {
+            var intervals = new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }
+                .Select(box => int.TryParse(box.Text, out var seconds) ? seconds : (int?)null).ToArray();
+            if (intervals.Contains(null)) return false;
+            var cfg = Session.Cfg;
+            cfg.Username = Username.Text;
+            cfg.Password = Password.Text == "" ? "" : Password.Text.EncryptRSA("⢘⢍⢛⢊⢸⣘⣚⢍⣛⢥⢀⢿⢠⢢⣘⢽⢚⢀⢴⢢");
+            cfg.PhoneFormat = PhoneFormat.Text;
+            cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
+            cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
+            cfg.IntervalListMin = intervals[0].Value;
+            cfg.IntervalListMax = intervals[1].Value;
+            cfg.IntervalNextPageMin = intervals[2].Value;
+            cfg.IntervalNextPageMax = intervals[3].Value;
+            cfg.IntervalDetailMin = intervals[4].Value;
+            cfg.IntervalDetailMax = intervals[5].Value;
+            cfg.FilterUrls = string.Join("╚", FilterUrls.Lines.Where(line => line.Trim() != ""));
+            return true;
         }
 
         protected override void Dispose(bool disposing)
