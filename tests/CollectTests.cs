@@ -23,7 +23,7 @@ namespace Obsalin.Tests
             Assert.Equal(new[] { "http://www.inmobiliaria-norte.com.ar/", null, "http://www.propiedades-oeste.com.ar/" }, leads.Select(l => l.Website));
             Assert.EndsWith("/fotos/1001.jpg", leads[0].Photo);
             Assert.Equal(("-34.5889", "-58.4105"), (leads[0].Latitude, leads[0].Longitude));
-            Assert.Equal("", leads[2].Latitude);
+            Assert.Null(leads[2].Latitude);
             Assert.All(leads, l => Assert.Equal(2, l.Progres));
             Assert.Equal(3, form.Session.JmlInsert);
             Assert.True(Get<Button>(form, "BtnProses").Enabled && Get<ComboBox>(form, "Category").Enabled);

@@ -17,26 +17,34 @@ namespace Obsalin.Tests
     /// <summary>Runs a test on a form thread with its message loop; the site is served by run.sh, at the address of App.config.</summary>
     public static class Ui
     {
-        public static void Run(Func<Task> test)
+        static readonly SynchronizationContext Loop = StartLoop();
+
+        static SynchronizationContext StartLoop()
         {
-            Exception error = null;
+            var ready = new TaskCompletionSource<SynchronizationContext>();
             var thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                var loop = new ApplicationContext();
-                SynchronizationContext.Current.Post(async _ =>
-                {
-                    try { await test(); }
-                    catch (Exception e) { error = e; }
-                    foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
-                    loop.ExitThread();
-                }, null);
-                Application.Run(loop);
-            });
+                ready.SetResult(SynchronizationContext.Current);
+                Application.Run();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException();
-            if (error != null) throw new Exception(error.Message, error);
+            return ready.Task.Result;
+        }
+
+        /// <summary>Runs the test on the one form thread that all tests share.</summary>
+        public static void Run(Func<Task> test)
+        {
+            var done = new TaskCompletionSource<bool>();
+            Loop.Post(async _ =>
+            {
+                try { await test(); done.SetResult(true); }
+                catch (Exception e) { done.SetException(e); }
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
+            }, null);
+            if (!done.Task.Wait(TimeSpan.FromMinutes(2))) throw new TimeoutException();
+            done.Task.GetAwaiter().GetResult();
         }
 
         public static async Task Until(Func<bool> condition, int seconds = 30)
@@ -76,7 +84,8 @@ namespace Obsalin.Tests
             Assert(form.Logs.Skip(logs).All(l => l.Type != StringLiteral.CRITICAL), string.Join("\n", form.Logs.Select(l => l.Message)));
             Form box = null;
             await Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Obsalin.FrmTemplate || f is FrmWithCallBack))) != null);
-            box.Close();
+            ((Button)box.AcceptButton).PerformClick();
+            await Until(() => box.IsDisposed);
             return form.Logs.Last(l => l.Type == StringLiteral.COMPLETED).Message;
         }
 

@@ -15,8 +15,19 @@ namespace Sunny.UI
         /// <summary>Shows the message in a message box; a modal one waits until it is closed.</summary>
         public void ShowSuccessDialog(string message, bool modal)
         {
-            if (modal) MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            else BeginInvoke(new Action(() => ShowSuccessDialog(message, true)));
+            if (!modal)
+            {
+                BeginInvoke(new Action(() => ShowSuccessDialog(message, true)));
+                return;
+            }
+            using (var box = new Form { Text = Text, ClientSize = new System.Drawing.Size(360, 120), StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog })
+            {
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                box.Controls.Add(new Label { Text = message, Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter });
+                box.Controls.Add(ok);
+                box.AcceptButton = ok;
+                box.ShowDialog(TopLevelControl);
+            }
         }
     }
 
