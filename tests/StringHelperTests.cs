@@ -21,7 +21,7 @@ namespace Obsalin.Tests
             Assert.Equal("+541147851234", StringHelper.FormatPhone("011 4785-1234", "Argentina (+54)", ""));
             Assert.Equal("+541147851234", StringHelper.FormatPhone("+54 11 4785-1234", "Argentina (+54)", ""));
             Assert.Equal("+541147851234", StringHelper.FormatPhone("0054 11 4785-1234", "Argentina (+54)", ""));
-            Assert.Equal("", StringHelper.FormatPhone("011 4785-1234", "Argentina (+54)", "15, 11"));
+            Assert.Equal("", StringHelper.FormatPhone("011 4785-1234", "Argentina (+54)", "15; 11"));
             Assert.Equal("+541547851234", StringHelper.FormatPhone("15 4785-1234", "Argentina (+54)", "11"));
             Assert.Equal("01147851234", StringHelper.FormatPhone("011 4785-1234", "", "15"));
         }

@@ -26,8 +26,11 @@ namespace Obsalin
         public string Name { get; set; }
     }
 
-    public class Lead : LeadTarget
+    public class Lead
     {
+        public string Id { get; set; }
+        public string Url { get; set; }
+        public string Name { get; set; }
         public string Photo { get; set; }
         public string Phone { get; set; }
         public string Phone2 { get; set; }

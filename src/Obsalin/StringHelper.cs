@@ -15,7 +15,7 @@ namespace Obsalin
 
         /// <summary>
         /// The phone's digits in the calling code of the format ("Argentina (+54)"), or "" when its
-        /// national part begins with one of the comma-separated initials of the filter.
+        /// national part begins with one of the initials of the filter, separated by ';'.
         /// </summary>
         public static string FormatPhone(string phone, string format, string filterPhoneInitial)
         {
@@ -26,7 +26,7 @@ namespace Obsalin
                 if (Regex.IsMatch(phone, @"^\s*(\+|00)" + code)) national = national.Substring(national.IndexOf(code) + code.Length);
                 national = national.TrimStart('0');
             }
-            if ((filterPhoneInitial ?? "").Split(',').Select(i => i.Trim()).Any(i => i != "" && national.StartsWith(i))) return "";
+            if ((filterPhoneInitial ?? "").Split(';').Select(i => i.Trim()).Any(i => i != "" && national.StartsWith(i))) return "";
             return code == "" ? national : "+" + code + national;
         }
     }
