@@ -59,10 +59,7 @@ namespace Obsalin.Tests
             var menu = new Menu();
             var plugin = await Open(menu);
             var form = plugin.FrmPlugin;
-            form.Session.Cfg.IntervalDetailMin = form.Session.Cfg.IntervalDetailMax = 2;
-            Get<NumericUpDown>(form, "LimitResults").Value = 4;
-            Get<Button>(form, "BtnProses").PerformClick();
-            await Until(() => form.Result.Datas.Count == 1);
+            await StartSlowly(form, 4);
             Get<Button>(form, "BtnProses").PerformClick();
 
             Assert.False(form.Session.IsProcessing);

@@ -1,7 +1,4 @@
-using System;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 using static Obsalin.Tests.Ui;
 
@@ -41,11 +38,8 @@ namespace Obsalin.Tests
             var menu = new Menu();
             var plugin = await Open(menu);
             var form = plugin.FrmPlugin;
-            form.Session.Cfg.IntervalDetailMin = form.Session.Cfg.IntervalDetailMax = 2;
-            Get<NumericUpDown>(form, "LimitResults").Value = 3;
-            Get<Button>(form, "BtnProses").PerformClick();
-            await Until(() => form.Result.Datas.Count == 1);
-            var file = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions"), plugin.Account.Code + "*").Single();
+            await StartSlowly(form, 3);
+            var file = SessionFile(plugin.Account);
             var savedWhileProcessing = File.ReadAllText(file);
             Get<Button>(form, "BtnProses").PerformClick();
             plugin.Stop();

@@ -42,8 +42,7 @@ namespace Obsalin.Tests
             var cfg = form.Session.Cfg;
             Assert.Equal(("Argentina (+54)", 3, "*/aviso/1001.html╚*/aviso/1002.html"), (cfg.PhoneFormat, cfg.IntervalDetailMax, cfg.FilterUrls));
             Assert.NotEqual("secreto", cfg.Password);
-            var saved = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions"), form.Account.Code + "*").Single();
-            Assert.DoesNotContain("secreto", File.ReadAllText(saved));
+            Assert.DoesNotContain("secreto", File.ReadAllText(SessionFile(form.Account)));
 
             dialog = await OpenSettings(form);
             Assert.Equal("secreto", Get<TextBox>(dialog, "Password").Text);

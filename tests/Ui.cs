@@ -78,6 +78,18 @@ namespace Obsalin.Tests
             return await Completed(form, logs);
         }
 
+        /// <summary>Presses BtnProses with 2 s between listings and waits until the first lead is in.</summary>
+        public static async Task StartSlowly(FrmBienesOnlineComAr form, int limit)
+        {
+            form.Session.Cfg.IntervalDetailMin = form.Session.Cfg.IntervalDetailMax = 2;
+            Get<NumericUpDown>(form, "LimitResults").Value = limit;
+            Get<Button>(form, "BtnProses").PerformClick();
+            await Until(() => form.Result.Datas.Count == 1);
+        }
+
+        public static string SessionFile(Account account)
+            => System.IO.Directory.GetFiles(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions"), account.Code + "*").Single();
+
         public static async Task<string> Completed(FrmBienesOnlineComAr form, int logs)
         {
             await Until(() => form.Logs.Skip(logs).Any(l => l.Type == StringLiteral.COMPLETED || l.Type == StringLiteral.CRITICAL));
