@@ -18,7 +18,7 @@ namespace Obsalin.Tests
             Assert.Equal("3", menu.Count);
             var leads = form.Result.Datas;
             Assert.Equal(new[] { "Casa en Palermo", StringLiteral.PUBLICIDAD, "Casa en Caballito" }, leads.Select(l => l.Name));
-            Assert.Equal(new[] { "541148312200", "01147851234", null }, leads.Select(l => l.Phone));
+            Assert.Equal(new[] { "541148312200", "1147851234", null }, leads.Select(l => l.Phone));
             Assert.Equal("Av. Santa Fe 3200, Palermo, Buenos Aires", leads[0].Address);
             Assert.Equal(new[] { "http://www.inmobiliaria-norte.com.ar/", null, "http://www.propiedades-oeste.com.ar/" }, leads.Select(l => l.Website));
             Assert.EndsWith("/fotos/1001.jpg", leads[0].Photo);

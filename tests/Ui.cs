@@ -59,7 +59,6 @@ namespace Obsalin.Tests
             var plugin = new AppPlugin(account ?? new Account { Code = Guid.NewGuid().ToString("N"), Id = "7" }, menu);
             var cfg = plugin.FrmPlugin.Session.Cfg;
             cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
-            cfg.FilterPhoneInitial = "";
             plugin.PluginForm().Show();
             await Until(() => plugin.FrmPlugin.Driver != null);
             return plugin;
