@@ -19,13 +19,13 @@ namespace Obsalin
         {
             Account = account;
             FrmMenu = frmMenu;
-            ToolName = "bienesonline.com.ar";
             InitializeComponent();
+            ToolName = Text;
             Category.Items.AddRange(BienesOnlineComArPanel.Categories);
             Browser = new Obsalin.Services.Browser(WebView);
             LoadSession();
             Category.SelectedIndex = Math.Max(0, Category.Items.IndexOf(Session.Category));
-            LimitResults.Value = Math.Max(LimitResults.Minimum, Math.Min(LimitResults.Maximum, Session.TargetLimit));
+            LimitResults.Value = Session.TargetLimit;
             BtnProses.Text = Sunny.UI.BaseConfig<CT>.Current.Start;
             BtnContinue.Visible = Session.LastProcess != "";
         }
@@ -81,7 +81,7 @@ namespace Obsalin
                     Session.ListIds.Clear();
                     Session.Page = 1;
                     var url = BienesOnlineComArPanel.CategoryUrl(Session.Category);
-                    while (url != "" && Session.IsProcessing)
+                    while (Session.IsProcessing)
                     {
                         AddLog(string.Format(StringLiteral.TEMP_INFO_PAGE, Sunny.UI.BaseConfig<CT>.Current.GetList, Session.Page, url), StringLiteral.START, true);
                         await Browser.NavigateAndWaitAsync(url, 30000);

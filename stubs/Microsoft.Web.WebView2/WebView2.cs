@@ -2,7 +2,6 @@
 // nothing: the control shows the address it holds, and CoreWebView2 loads each page with
 // AngleSharp's loader into a document that AngleSharp.Js runs scripts on.
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
