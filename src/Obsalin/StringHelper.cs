@@ -9,7 +9,7 @@ namespace Obsalin
         public static string GetBetween(string text, string start, string end)
         {
             var to = (text ?? "").IndexOf(end);
-            var from = to < 0 ? -1 : text.LastIndexOf(start, to);
+            var from = to < 0 ? -1 : text.Substring(0, to).LastIndexOf(start);
             return from < 0 ? "" : text.Substring(from + start.Length, to - from - start.Length);
         }
 
