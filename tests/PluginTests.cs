@@ -34,11 +34,13 @@ namespace Obsalin.Tests
         });
 
         [Fact]
-        public void HostStartGoesOnWithARunSavedWhileProcessing() => Run(async () =>
+        public void HostStartCompletesWithNoTargetsAndGoesOnWithARunSavedWhileProcessing() => Run(async () =>
         {
             var menu = new Menu();
             var plugin = await Open(menu);
             var form = plugin.FrmPlugin;
+            form.BeginInvoke(new System.Action(() => plugin.Start()));
+            await Completed(form, 0);
             await StartSlowly(form, 3);
             var file = SessionFile(plugin.Account);
             var savedWhileProcessing = File.ReadAllText(file);

@@ -32,6 +32,7 @@ namespace Obsalin.Tests
             var dialog = await OpenSettings(form);
             Assert.Equal("ana", Get<TextBox>(dialog, "Username").Text);
             Assert.Equal(CT.Current.Options, dialog.Text);
+            Assert.Equal(CT.Current.GetList, Get<Label>(dialog, "LblIntervalList").Text);
 
             Get<TextBox>(dialog, "Password").Text = "secreto";
             Get<ComboBox>(dialog, "PhoneFormat").SelectedItem = "Argentina (+54)";

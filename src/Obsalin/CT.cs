@@ -7,7 +7,7 @@ namespace Obsalin
     {
         public string Start { get; set; } = "Start";
         public string Stop { get; set; } = "Stop";
-        public string GetList { get; set; } = "Reading listing page";
+        public string GetList { get; set; } = "Listing page";
         public string GetDetail { get; set; } = "Reading listing";
         public string NextPage { get; set; } = "Next page";
         public string DuplicateData { get; set; } = "already in the results";

@@ -299,7 +299,7 @@ namespace Obsalin
 
                 intIndex = 25;
 
-                Browser.WebView.CoreWebView2.Navigate(lastUrl);
+                if (string.IsNullOrEmpty(lastUrl) == false) Browser.WebView.CoreWebView2.Navigate(lastUrl);
 
                 #region SHOW_MESSAGE
 
