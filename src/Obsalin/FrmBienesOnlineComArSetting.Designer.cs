@@ -39,17 +39,17 @@ namespace Obsalin
             LblInterval = Add(TabOptions, new UILabel(), 10, 240, 300);
             LblIntervalList = Add(TabOptions, new UILabel(), 20, 268, 110);
             IntervalListMin = Add(TabOptions, new UITextBox(), 130, 265, 50);
-            uiLabel11 = Add(TabOptions, new UILabel(), 185, 268, 15, "-");
+            LblDash1 = Add(TabOptions, new UILabel(), 185, 268, 15, "-");
             IntervalListMax = Add(TabOptions, new UITextBox(), 200, 265, 50);
             LblSecond1 = Add(TabOptions, new UILabel(), 255, 268, 80);
             LblIntervalNextPage = Add(TabOptions, new UILabel(), 20, 298, 110);
             IntervalNextPageMin = Add(TabOptions, new UITextBox(), 130, 295, 50);
-            uiLabel7 = Add(TabOptions, new UILabel(), 185, 298, 15, "-");
+            LblDash2 = Add(TabOptions, new UILabel(), 185, 298, 15, "-");
             IntervalNextPageMax = Add(TabOptions, new UITextBox(), 200, 295, 50);
             LblSecond2 = Add(TabOptions, new UILabel(), 255, 298, 80);
             LblIntervalDetail = Add(TabOptions, new UILabel(), 20, 328, 110);
             IntervalDetailMin = Add(TabOptions, new UITextBox(), 130, 325, 50);
-            uiLabel1 = Add(TabOptions, new UILabel(), 185, 328, 15, "-");
+            LblDash3 = Add(TabOptions, new UILabel(), 185, 328, 15, "-");
             IntervalDetailMax = Add(TabOptions, new UITextBox(), 200, 325, 50);
             LblSecond3 = Add(TabOptions, new UILabel(), 255, 328, 80);
             BtnReset = Add(TabOptions, new UISymbolButton(), 130, 360, 200);
@@ -62,7 +62,7 @@ namespace Obsalin
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
             BtnReset.Click += BtnReset_Click;
-            Load += FrmZooplaCoUkSetting_Load;
+            Load += FrmBienesOnlineComArSetting_Load;
 
             ClientSize = new System.Drawing.Size(560, 460);
             StartPosition = FormStartPosition.CenterParent;
