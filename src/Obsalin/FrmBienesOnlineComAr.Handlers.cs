@@ -26,7 +26,7 @@ namespace Obsalin
             LoadSession();
             Category.SelectedIndex = Math.Max(0, Category.Items.IndexOf(Session.Category));
             LimitResults.Value = Session.TargetLimit;
-            BtnProses.Text = Sunny.UI.BaseConfig<CT>.Current.Start;
+            BtnProses.Text = CT.Current.Start;
             BtnContinue.Visible = Session.LastProcess != "";
         }
 
@@ -38,7 +38,7 @@ namespace Obsalin
 
         private void BtnProses_Click(object sender, EventArgs e)
         {
-            if (BtnProses.Text == Sunny.UI.BaseConfig<CT>.Current.Stop)
+            if (BtnProses.Text == CT.Current.Stop)
             {
                 StopScrape();
                 BtnContinue.Visible = Session.LastProcess != "";
@@ -83,7 +83,7 @@ namespace Obsalin
                     var url = BienesOnlineComArPanel.CategoryUrl(Session.Category);
                     while (Session.IsProcessing)
                     {
-                        AddLog(string.Format(StringLiteral.TEMP_INFO_PAGE, Sunny.UI.BaseConfig<CT>.Current.GetList, Session.Page, url), StringLiteral.START, true);
+                        AddLog(string.Format(StringLiteral.TEMP_INFO_PAGE, CT.Current.GetList, Session.Page, url), StringLiteral.START, true);
                         await Browser.NavigateAndWaitAsync(url, 30000);
                         foreach (var link in await Driver.QuerySelectorAllAsync(BienesOnlineComArPanel.CssClassSelectorListing))
                         {
@@ -132,7 +132,7 @@ namespace Obsalin
         void ShowWaiting(int seconds)
         {
             WaitingLeft = seconds;
-            Waiting.Text = string.Format(Sunny.UI.BaseConfig<CT>.Current.Waiting, seconds);
+            Waiting.Text = string.Format(CT.Current.Waiting, seconds);
             Waiting.Visible = seconds > 0;
             if (seconds > 0) TimerWaiting.Start();
         }
@@ -140,7 +140,7 @@ namespace Obsalin
         private void TimerWaiting_Tick(object sender, EventArgs e)
         {
             if (--WaitingLeft <= 0) StopWaiting();
-            else Waiting.Text = string.Format(Sunny.UI.BaseConfig<CT>.Current.Waiting, WaitingLeft);
+            else Waiting.Text = string.Format(CT.Current.Waiting, WaitingLeft);
         }
 
         public void ResetCount()

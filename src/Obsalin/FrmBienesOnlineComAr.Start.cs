@@ -43,7 +43,7 @@ namespace Obsalin
                     current++;
                     lastUrl = dto.Url;
 
-                    AddLog(String.Format(StringLiteral.TEMP_INFO_DETAIL, Sunny.UI.BaseConfig<CT>.Current.GetDetail, current, totalCount, dto.Name), StringLiteral.START, true);
+                    AddLog(String.Format(StringLiteral.TEMP_INFO_DETAIL, CT.Current.GetDetail, current, totalCount, dto.Name), StringLiteral.START, true);
 
                     await Browser.NavigateAndWaitAsync(dto.Url, 30000);
                     await Task.Delay(500);
@@ -140,9 +140,6 @@ namespace Obsalin
                                 dto.Latitude = StringHelper.GetBetween(coordValue, BienesOnlineComArPanel.PatternValue, BienesOnlineComArPanel.PatternLat);
 
                                 dto.Longitude = StringHelper.GetBetween(coordValue, BienesOnlineComArPanel.PatternValue, BienesOnlineComArPanel.PatternLng);
-
-                                script = null;
-                                coordValue = null;
                             }
 
                             #endregion
@@ -175,16 +172,12 @@ namespace Obsalin
                                 var regex = $"[^{len}\\-\\.\\d\\s\\(\\)]";
                                 var result = Regex.Replace(dto.Phone, regex, "");
                                 dto.Phone = phoneRegex + result;
-
-                                regex = null;
-                                result = null;
                             }
 
                             dto.Phone = dto.Phone.ReplaceByEmpty(StringLiteral.REGION_PATTERN_CHARS8, StringLiteral.REGION_PATTERN_CHARS9, StringLiteral.REGION_PATTERN_CHARS10, StringLiteral.REGION_PATTERN_CHARS11, StringLiteral.REGION_PATTERN_CHARS12, StringLiteral.REGION_PATTERN_CHARS13);
 
                             var patternRegex = StringLiteral.REGION_PATTERN_CHARS1 + phoneRegex;
                             dto.Phone = Regex.Replace(dto.Phone, patternRegex, StringLiteral.REGION_PATTERN_EMPTY);
-                            patternRegex = null;
                         }
 
                         intIndex = 18;
@@ -198,16 +191,12 @@ namespace Obsalin
                                 var regex = $"[^{len}\\-\\.\\d\\s\\(\\)]";
                                 var result = Regex.Replace(dto.Phone2, regex, "");
                                 dto.Phone2 = phoneRegex + result;
-
-                                regex = null;
-                                result = null;
                             }
 
                             dto.Phone2 = dto.Phone2.ReplaceByEmpty(StringLiteral.REGION_PATTERN_CHARS16, StringLiteral.REGION_PATTERN_CHARS9, StringLiteral.REGION_PATTERN_CHARS17, StringLiteral.REGION_PATTERN_CHARS11, StringLiteral.REGION_PATTERN_CHARS18, StringLiteral.REGION_PATTERN_CHARS13);
 
                             var patternRegex2 = StringLiteral.REGION_PATTERN_CHARS1 + phoneRegex;
                             dto.Phone2 = Regex.Replace(dto.Phone2, patternRegex2, StringLiteral.REGION_PATTERN_EMPTY);
-                            patternRegex2 = null;
                         }
 
                         intIndex = 21;
@@ -232,7 +221,7 @@ namespace Obsalin
 
                         if (tempResult != null)
                         {
-                            var message = string.Format(StringLiteral.TEMP_INFO_REPEATED, intIndex, dto.Url, Sunny.UI.BaseConfig<CT>.Current.DuplicateData);
+                            var message = string.Format(StringLiteral.TEMP_INFO_REPEATED, intIndex, dto.Url, CT.Current.DuplicateData);
                             AddLog(message, StringLiteral.SCRAPING_DUPLICATE, true);
 
                             Session.Targets.RemoveAll(x => x.Id == item.Id);
@@ -304,7 +293,7 @@ namespace Obsalin
                 #region SHOW_MESSAGE
 
                 {
-                    var message = Sunny.UI.BaseConfig<CT>.Current.Completed.Replace("{0}", ToolName);
+                    var message = CT.Current.Completed.Replace("{0}", ToolName);
                     AddLog(message, StringLiteral.COMPLETED, true);
                     ShowSuccessDialog(message, true);
                 }

@@ -30,7 +30,7 @@ namespace Obsalin
                 BtnExportToExcel.Visible = false;
                 Session.IsProcessing = true;
                 Session.IsStopScroll = true;
-                BtnProses.Text = BaseConfig<CT>.Current.Stop;
+                BtnProses.Text = CT.Current.Stop;
                 BtnProses.Enabled = true;
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
@@ -62,7 +62,7 @@ namespace Obsalin
             BtnRefreshList.Enabled = true;
             BtnOtherOptions.Enabled = true;
             BtnActions.Enabled = true;
-            BtnProses.Text = BaseConfig<CT>.Current.Start;
+            BtnProses.Text = CT.Current.Start;
             BtnProses.Enabled = true;
             Progres.Visible = false;
             BtnExportToExcel.Visible = Result.Datas.Count > 0;
