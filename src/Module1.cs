@@ -6,7 +6,7 @@ internal class Module1
   {
     // Callers outside this assembly get null; each char is XORed with key, keeping 16 bits.
     if (Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName)
-      return (string) null;
+      return null;
     System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
     for (int index = 0; index < text.Length; ++index)
       stringBuilder.Append((char) (text[index] ^ key));

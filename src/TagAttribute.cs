@@ -2,12 +2,12 @@
 
 using System;
 
-internal class TagAttribute : System.Attribute
+internal class TagAttribute : Attribute
 {
 	/// <summary>
 	/// The guid argument is not stored; only attribute metadata keeps it.
 	/// </summary>
-	public TagAttribute(System.String guid)
+	public TagAttribute(string guid)
 	{
 	}
 }

@@ -14,10 +14,9 @@ namespace Obsalin
     public AppPlugin(Account account, object frmMenu)
     {
       this.Account = account;
-      // frmMenu is bound at run time through dynamic.
-      this.FrmPlugin = new FrmBienesOnlineComAr(account, (dynamic) frmMenu);
+      this.FrmPlugin = new FrmBienesOnlineComAr(account, frmMenu);
       // FrmTemplate takes FrmPlugin, so the plug-in form must exist first.
-      this.FrmTemplate = new FrmTemplate(account, (dynamic) frmMenu, this.FrmPlugin);
+      this.FrmTemplate = new FrmTemplate(account, frmMenu, this.FrmPlugin);
     }
 
     public string Name() => this.Account.Code + Module1.SERT("杷", 1166042970) + this.Account.Id;
