@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 
 namespace Obsalin
 {
@@ -33,7 +36,7 @@ namespace Obsalin
 
     public class RandomGenerator
     {
-        static readonly System.Random Random = new System.Random();
+        static readonly Random Random = new Random();
 
         /// <summary>A whole number from min to max, both included.</summary>
         public int RandomNumber(int min, int max) => Random.Next(min, max + 1);
@@ -41,8 +44,8 @@ namespace Obsalin
 
     public static class App
     {
-        public static readonly System.Collections.Generic.List<System.Windows.Forms.Form> TranslateForms = new System.Collections.Generic.List<System.Windows.Forms.Form>();
+        public static readonly List<Form> TranslateForms = new List<Form>();
 
-        public static void Debug(string message, string type) => System.Console.WriteLine($"[{type}] {message}");
+        public static void Debug(string message, string type) => Console.WriteLine($"[{type}] {message}");
     }
 }
