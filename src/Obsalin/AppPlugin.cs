@@ -1,7 +1,4 @@
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using System.Windows.Forms;
-using Obsalin;
 
 namespace Obsalin
 {

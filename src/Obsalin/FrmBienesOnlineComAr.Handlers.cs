@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using AngleSharp.Html.Parser;
 using AngleSharp.Io;
 using Mapster;
-using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using Obsalin.Framework;
-using WebView2.DevTools.Dom;
 
 namespace Obsalin
 {

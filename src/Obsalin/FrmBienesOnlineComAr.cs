@@ -1,13 +1,10 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using AngleSharp;
 using AngleSharp.Dom;
 using Microsoft.Web.WebView2.Core;
-using Obsalin;
 using Obsalin.Services;
 using Obsalin.Shared;
-using Sunny.UI;
 using Timer = System.Timers.Timer;
 
 namespace Obsalin

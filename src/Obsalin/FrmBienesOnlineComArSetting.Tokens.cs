@@ -1,10 +1,7 @@
 namespace Obsalin
 {
-using System.Windows.Forms;
-
 using Newtonsoft.Json;
 using Sunny.UI;
-using Newtonsoft.Json.Linq;
 
   public partial class FrmBienesOnlineComArSetting : UIEditForm
   {

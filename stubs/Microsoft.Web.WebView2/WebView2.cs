@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AngleSharp;
 using AngleSharp.Dom;
-using AngleSharp.Io;
 using AngleSharp.Js;
 
 namespace Microsoft.Web.WebView2.WinForms
